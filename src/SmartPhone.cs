@@ -1,0 +1,58 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SmartPhone : MonoBehaviour
+{
+    public Material display;
+    public RenderTexture renderTexture;
+    public Texture chat;
+    public GameObject[] textSpace;
+    public GameObject chatUI, displayMesh;
+    int textSpaceInex,dialogIndex;
+    public string[] dialog;
+
+    void Update()
+    {
+       
+    }
+    /// <summary>
+    /// Shows the mesh and feeds the render texture into the material's main texture.
+    /// </summary>
+    public void switchCamera()
+    {
+        displayMesh.active = true;
+        chatUI.active = false;
+        display.SetTexture("_MainTex", renderTexture);
+    }
+    public void switchChat()
+    {
+        displayMesh.active = false;
+        chatUI.active = true;
+        displayMesh.active = false;
+    }
+    /// <summary>
+    /// Fills the next text slot with the next dialog line, but only while some slot is still
+    /// hidden.
+    /// </summary>
+    public void shiftDialog()
+    {
+        foreach(GameObject io in textSpace)
+        {
+            if(!io.active)
+            {
+                textSpace[textSpaceInex].active = true;
+                textSpace[textSpaceInex].GetComponentInChildren<Text>().text = dialog[dialogIndex];
+                // Slot index runs from 0 to 4 and then wraps, so textSpace needs at least five
+                // entries.
+                textSpaceInex = textSpaceInex <= 3 ? textSpaceInex+1 : 0;
+                // Stops at the last line, which then repeats.
+                dialogIndex = dialog.Length-1>dialogIndex ? dialogIndex+1 : dialogIndex;
+                return;
+            }
+            else if(textSpace[3] == io)
+            {
+            }
+        }
+        // number of Dialogs cannot exceed dialog list size
+    }
+}
