@@ -58,7 +58,7 @@ public class Menu : MonoBehaviour
     public void loadSave(){
         if(File.Exists(Application.persistentDataPath+"/save.dat")){
             SaveData data = JsonUtility.FromJson<SaveData>(File.ReadAllText(Application.persistentDataPath+"/save.dat"));
-            // An enum concatenates by member name, so SaveData.Scene.first gives "scene/first".
+            // An enum concatenates by member name, so SaveData.Scene.act_2 gives "scene/act_2".
             Application.LoadLevel("scene/"+data.scene);
         }
     }

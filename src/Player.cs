@@ -164,9 +164,9 @@ public class Player : MonoBehaviour
     public void save(){
         Debug.Log(Application.persistentDataPath + "/save.dat");
         SaveData data = new SaveData();
-        // The act is chosen by the scene name's last character: "1" gives first, "2" gives second,
-        // anything else gives third.
-        data.scene = SceneManager.GetActiveScene().name.EndsWith("1") ? SaveData.Scene.first : (SceneManager.GetActiveScene().name.EndsWith("2") ? SaveData.Scene.second : SaveData.Scene.third);
+        // The act is chosen by the scene name's last character: "1" gives act_1, "2" gives act_2,
+        // anything else gives act_3.
+        data.scene = SceneManager.GetActiveScene().name.EndsWith("1") ? SaveData.Scene.act_1 : (SceneManager.GetActiveScene().name.EndsWith("2") ? SaveData.Scene.act_2 : SaveData.Scene.act_3);
         File.WriteAllText(Application.persistentDataPath+"/save.dat", JsonUtility.ToJson(data));
 
     }

@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine's UI components (UnityEngine.UI Text, Image, Button): state only.
+namespace UnityEngine.UI
+{
+    public class Text : Behaviour
+    {
+        public string text = "";
+    }
+
+    public class Image : Behaviour
+    {
+        public Color color = new Color(1, 1, 1);
+    }
+
+    public class Button : Behaviour
+    {
+        public bool interactable = true;
+    }
+}
