@@ -42,7 +42,8 @@ public class Puzzle6 : MonoBehaviour{
     public void onCorrect(){
         if(input != string.Empty)
         {   
-            string tmp = input.Substring(input.Length-1);
+            input = input.Substring(0, input.Length-1);
+            display.text = display.text.Substring(0, display.text.Length-1);
             index--;
         }
     }
