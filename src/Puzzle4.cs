@@ -27,8 +27,8 @@ public class Puzzle4 : MonoBehaviour{
         solved = false;
         ui.transform.gameObject.SetActive(false);
         posBottom = topSticks[0].transform.position;
-        // The top position keeps the first stick's x and y and adds 20 to z.
-        posTop = new Vector3(topSticks[0].transform.position.x, topSticks[0].transform.position.y, topSticks[0].transform.position.z+20);
+        // The top position keeps the first stick's x and z and adds 20 to y.
+        posTop = new Vector3(topSticks[0].transform.position.x, topSticks[0].transform.position.y+20, topSticks[0].transform.position.z);
         
     }
     
