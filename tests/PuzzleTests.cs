@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -39,11 +38,9 @@ public class KeypadTests : SceneTest
     MonoBehaviour MakeKeypad<T>() where T : MonoBehaviour, new()
     {
         T keypad = MakePuzzle<T>();
-        object[] fields = { "code", new[] { 4, 7, 1, 9 }, "input", new int[4], "display", display };
+        Inspect(keypad, "code", new[] { 4, 7, 1, 9 }, "input", new int[4], "display", display);
         if(keypad is Puzzle13)
-            fields = new object[] { "player", null, "puzzle", null }.Concat(fields).ToArray();
-        for(int i = 0; i < fields.Length; i += 2)
-            typeof(T).GetField((string)fields[i]).SetValue(keypad, fields[i + 1]);
+            Inspect(keypad, "player", null, "puzzle", null);
         keypad.gameObject.SendMessage("Start");
         return keypad;
     }
@@ -73,12 +70,10 @@ public class KeypadTests : SceneTest
         Assert.True(player.playerUI.activeSelf);
     }
 
-    Puzzle6 MakePuzzle6()
+    T MakeStringKeypad<T>() where T : MonoBehaviour, new()
     {
-        Puzzle6 keypad = MakePuzzle<Puzzle6>();
-        keypad.display = MakeText("");
-        keypad.input = "";
-        keypad.code = "1234";
+        T keypad = MakePuzzle<T>();
+        Inspect(keypad, "puzzleUI", ui, "display", MakeText(""), "input", "", "code", "1234");
         keypad.gameObject.SendMessage("Start");
         return keypad;
     }
@@ -86,7 +81,7 @@ public class KeypadTests : SceneTest
     [Fact]
     public void Puzzle6CorrectionTakesBackTheLastKeyAndOkSolvesOnTheNextUpdate()
     {
-        Puzzle6 keypad = MakePuzzle6();
+        Puzzle6 keypad = MakeStringKeypad<Puzzle6>();
         foreach(string key in new[] { "1", "2", "3", "5" })
             keypad.buttonPressed(key);
         keypad.onCorrect();
@@ -101,7 +96,7 @@ public class KeypadTests : SceneTest
     [Fact]
     public void Puzzle6ClearsAWrongCodeAndWipesOnTheSixteenthPress()
     {
-        Puzzle6 keypad = MakePuzzle6();
+        Puzzle6 keypad = MakeStringKeypad<Puzzle6>();
         keypad.onCorrect();
         keypad.buttonPressed("1");
         keypad.onOK();
@@ -118,19 +113,15 @@ public class KeypadTests : SceneTest
     [Fact]
     public void Puzzle12SolvesAsSoonAsTheEntryMatchesAndOkClearsAWrongOne()
     {
-        Puzzle12 keypad = MakePuzzle<Puzzle12>();
-        keypad.puzzleUI = ui;
-        keypad.display = MakeText("");
-        keypad.input = "";
-        keypad.code = "58";
-        keypad.gameObject.SendMessage("Start");
-        keypad.buttonPressed("8");
+        Puzzle12 keypad = MakeStringKeypad<Puzzle12>();
+        keypad.buttonPressed("4");
         keypad.onOK();
         Assert.Equal("", keypad.display.text + keypad.input);
-        keypad.buttonPressed("5");
+        foreach(string key in new[] { "1", "2", "3" })
+            keypad.buttonPressed(key);
         Frame(keypad);
         AssertSolved(keypad, false);
-        keypad.buttonPressed("8");
+        keypad.buttonPressed("4");
         Frame(keypad);
         AssertSolved(keypad);
     }
@@ -138,19 +129,14 @@ public class KeypadTests : SceneTest
     [Fact]
     public void Puzzle14OkComparesTheDisplayThatCorrectionShortens()
     {
-        Puzzle14 keypad = MakePuzzle<Puzzle14>();
-        keypad.puzzleUI = ui;
-        keypad.display = MakeText("");
-        keypad.input = "";
-        keypad.code = "36";
-        keypad.gameObject.SendMessage("Start");
-        keypad.buttonPressed("3");
+        Puzzle14 keypad = MakeStringKeypad<Puzzle14>();
+        keypad.buttonPressed("4");
         keypad.onOK();
         Assert.Equal("", keypad.display.text + keypad.input);
-        foreach(string key in new[] { "3", "9" })
+        foreach(string key in new[] { "1", "2", "3", "9" })
             keypad.buttonPressed(key);
         keypad.onCorrect();
-        keypad.buttonPressed("6");
+        keypad.buttonPressed("4");
         Frame(keypad);
         AssertSolved(keypad, false);
         keypad.onOK();

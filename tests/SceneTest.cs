@@ -96,10 +96,18 @@ public abstract class SceneTest : IDisposable
         ui.transform.parent = puzzle.transform;
         ui.SetActive(false);
         indicator = new GameObject("indicator");
-        object[] fields = { "ui", ui, "indicator", indicator, "playerUI", player.playerUI, "player", player, "puzzle", shared, "mechanics", door };
-        for(int i = 0; i < fields.Length; i += 2)
-            typeof(T).GetField((string)fields[i])?.SetValue(puzzle, fields[i + 1]);
+        Inspect(puzzle, "ui", ui, "indicator", indicator, "playerUI", player.playerUI, "player", player, "puzzle", shared, "mechanics", door);
         return puzzle;
+    }
+
+    /// <summary>
+    /// Sets fields as the Inspector does, given as name and value pairs; names the target lacks are
+    /// passed over.
+    /// </summary>
+    protected static void Inspect(object target, params object[] fields)
+    {
+        for(int i = 0; i < fields.Length; i += 2)
+            target.GetType().GetField((string)fields[i])?.SetValue(target, fields[i + 1]);
     }
 
     /// <summary>
