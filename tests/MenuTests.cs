@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -49,12 +48,7 @@ public class MenuTests : SceneTest
     [Fact]
     public void ExitQuitsTheApplication()
     {
-        int quits = 0;
-        Action quit = () => quits++;
-        Application.quitting += quit;
-        menu.onExitGameClicked();
-        Application.quitting -= quit;
-        Assert.Equal(1, quits);
+        Assert.Equal(1, Quits(menu.onExitGameClicked));
     }
 
     [Fact]

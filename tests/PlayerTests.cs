@@ -118,12 +118,6 @@ public class PlayerTests : SceneTest
         player.load(0);
         player.load(7);
         Assert.Equal("act_6", SceneManager.GetActiveScene().name);
-
-        int quits = 0;
-        Action quit = () => quits++;
-        Application.quitting += quit;
-        player.quit();
-        Application.quitting -= quit;
-        Assert.Equal(1, quits);
+        Assert.Equal(1, Quits(player.quit));
     }
 }

@@ -135,6 +135,25 @@ public abstract class SceneTest : IDisposable
             Assert.False(ui.activeSelf);
     }
 
+    /// <summary>
+    /// How many times the action quits the application.
+    /// </summary>
+    protected static int Quits(Action action)
+    {
+        int quits = 0;
+        Action quit = () => quits++;
+        Application.quitting += quit;
+        try
+        {
+            action();
+        }
+        finally
+        {
+            Application.quitting -= quit;
+        }
+        return quits;
+    }
+
     protected static string Output(Action action)
     {
         TextWriter console = Console.Out;
