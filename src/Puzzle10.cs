@@ -83,11 +83,12 @@ public class Puzzle10 : MonoBehaviour
     {
         if (!solved )
         {
-            // Aligned when the z components of both normalized rotations lie within 0.05 of each
-            // other, e.g. 0.70 against 0.68.
-            if (part1.transform.rotation.normalized.z >= part2.transform.rotation.normalized.z - 0.05)
+            // Aligned when the turn from one dial to the other has a z within 0.05, that is within
+            // about 5.7 degrees either way.
+            Quaternion turn = Quaternion.Inverse(part1.transform.rotation.normalized) * part2.transform.rotation.normalized;
+            if (turn.z >= -0.05)
             {
-                if (part1.transform.rotation.normalized.z <= part2.transform.rotation.normalized.z + 0.05)
+                if (turn.z <= 0.05)
                 {
                     return true;
                 }

@@ -60,24 +60,23 @@ public class Puzzle2 : MonoBehaviour{
     }
  
     public void button_left() {
-        // This tests the quaternion z component, not degrees. Each press turns the part by 5
-        // degrees.
-        if(part1.transform.rotation.z != 0) {
+        // Each press turns the part by 5 degrees, from any angle, until the puzzle is solved.
+        if(!solved) {
             part1.transform.Rotate(0,0,-5f);
         }
     }
     public void button_right() {
-        if(part1.transform.rotation.z != 0) {
+        if(!solved) {
             part1.transform.Rotate(0,0,5f);
         }
     }
     public void button_inner_left() {
-        if(part2.transform.rotation.z != 0) {
+        if(!solved) {
             part2.transform.Rotate(0,0,-5f);
         }
     }
      public void button_inner_right() {
-        if(part2.transform.rotation.z != 0) {
+        if(!solved) {
             part2.transform.Rotate(0,0,5f);
         }
     }

@@ -187,6 +187,12 @@ namespace UnityEngine
             return q.normalized;
         }
 
+        public static Quaternion Inverse(Quaternion rotation)
+        {
+            float lengthSquared = rotation.x * rotation.x + rotation.y * rotation.y + rotation.z * rotation.z + rotation.w * rotation.w;
+            return new Quaternion(-rotation.x / lengthSquared, -rotation.y / lengthSquared, -rotation.z / lengthSquared, rotation.w / lengthSquared);
+        }
+
         public Quaternion normalized
         {
             get

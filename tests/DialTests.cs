@@ -15,10 +15,12 @@ public class DialTests : SceneTest
     public void Puzzle2SolvesWhileOpenWhenTheDialsShowOneAngle()
     {
         Puzzle2 puzzle = MakePuzzle<Puzzle2>();
-        puzzle.part1 = MakeDial(10);
+        puzzle.part1 = MakeDial(0);
         puzzle.part2 = MakeDial(30);
         puzzle.gameObject.SendMessage("Start");
-        puzzle.button_right();
+        for(int i = 0; i < 3; i++)
+            puzzle.button_right();
+        Assert.Equal(15, puzzle.part1.rotation.eulerAngles.z, 3);
         puzzle.button_inner_left();
         puzzle.button_inner_right();
         puzzle.button_inner_left();
@@ -70,12 +72,17 @@ public class DialTests : SceneTest
     }
 
     [Fact]
-    public void Puzzle10SolvesWhenTheNormalizedZLieWithinFiveHundredths()
+    public void Puzzle10SolvesWhenTheTurnBetweenTheDialsHasZWithinFiveHundredths()
     {
         Puzzle10 puzzle = MakePuzzle<Puzzle10>();
-        puzzle.part1 = MakeDial(0);
-        puzzle.part2 = MakeDial(20);
+        puzzle.part1 = MakeDial(150);
+        puzzle.part2 = MakeDial(210);
         puzzle.gameObject.SendMessage("Start");
+        puzzle.onRight();
+        puzzle.onLeft();
+        AssertSolved(puzzle, false);
+        puzzle.part1.rotation = Quaternion.identity;
+        puzzle.part2.rotation = Quaternion.Euler(new Vector3(0, 0, 20));
         puzzle.onRight2();
         puzzle.onLeft2();
         for(int i = 0; i < 14; i++)
