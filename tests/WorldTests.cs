@@ -39,6 +39,7 @@ public class WorldTests : SceneTest
         world.cam.transform.position = new Vector3(5, 0, 0);
         world.cam.transform.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
         world.uiWorld = new GameObject("panel");
+        world.uiWorld.transform.position = new Vector3(0, 0, 10);
         world.gameObject.SendMessage("Update");
         Assert.Equal(90, world.uiWorld.transform.rotation.eulerAngles.y, 3);
     }
