@@ -31,8 +31,8 @@ public class SmartPhone : MonoBehaviour
         displayMesh.active = false;
     }
     /// <summary>
-    /// Fills the next text slot with the next dialog line, but only while some slot is still
-    /// hidden.
+    /// Fills the first hidden text slot with the next dialog line, but only while some slot is
+    /// still hidden.
     /// </summary>
     public void shiftDialog()
     {
@@ -40,10 +40,9 @@ public class SmartPhone : MonoBehaviour
         {
             if(!io.active)
             {
-                textSpace[textSpaceInex].active = true;
-                textSpace[textSpaceInex].GetComponentInChildren<Text>().text = dialog[dialogIndex];
-                // Slot index runs from 0 to 4 and then wraps, so textSpace needs at least five
-                // entries.
+                io.active = true;
+                io.GetComponentInChildren<Text>().text = dialog[dialogIndex];
+                // Counts the slots filled from 0 to 4 and then wraps.
                 textSpaceInex = textSpaceInex <= 3 ? textSpaceInex+1 : 0;
                 // Stops at the last line, which then repeats.
                 dialogIndex = dialog.Length-1>dialogIndex ? dialogIndex+1 : dialogIndex;
