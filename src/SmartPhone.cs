@@ -8,7 +8,7 @@ public class SmartPhone : MonoBehaviour
     public Texture chat;
     public GameObject[] textSpace;
     public GameObject chatUI, displayMesh;
-    int textSpaceInex,dialogIndex;
+    int dialogIndex;
     public string[] dialog;
 
     void Update()
@@ -42,8 +42,6 @@ public class SmartPhone : MonoBehaviour
             {
                 io.active = true;
                 io.GetComponentInChildren<Text>().text = dialog[dialogIndex];
-                // Counts the slots filled from 0 to 4 and then wraps.
-                textSpaceInex = textSpaceInex <= 3 ? textSpaceInex+1 : 0;
                 // Stops at the last line, which then repeats.
                 dialogIndex = dialog.Length-1>dialogIndex ? dialogIndex+1 : dialogIndex;
                 return;
