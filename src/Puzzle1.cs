@@ -30,8 +30,8 @@ public class Puzzle1 : MonoBehaviour
     }
 
     //Called by button -> Input[index] -> button reciver 
-    public void handleDisplay(int tmp){
-        input[index] = tmp;
+    public void handleDisplay(int digit){
+        input[index] = digit;
         display[index].text = input[index].ToString();
        
         // For code 1,2,3,4, pressing 1,2,3,5 resets all slots to "*". Pressing 1,2,3,4 leaves

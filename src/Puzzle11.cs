@@ -44,9 +44,9 @@ public class Puzzle11 : MonoBehaviour
     /// Writes the digit into the current slot. After the fourth digit a wrong code clears
     /// everything, while a right one leaves index at 4 for FixedUpdate to detect.
     /// </summary>
-    public void handleDisplay( int tmp)
+    public void handleDisplay( int digit)
     {
-        input[index] = tmp;
+        input[index] = digit;
         display[index].text = input[index].ToString();
            if(index == 3 &&( !conditionsMet()) )
         {

@@ -57,10 +57,10 @@ public class Puzzle12 : MonoBehaviour
     /// The key is appended before the count check. The sixteenth press appends and then wipes the
     /// entry, so at most fifteen characters survive and longer codes can never match.
     /// </summary>
-    public void buttonPressed(string tmp)
+    public void buttonPressed(string key)
     {
-        display.text += tmp.ToString();
-        input += tmp;
+        display.text += key;
+        input += key;
         if(index == 15)
         {
             display.text = string.Empty;

@@ -66,9 +66,9 @@ public class Puzzle13 : MonoBehaviour
     /// Writes the digit into the current slot. After the fourth digit a wrong code resets all slots
     /// to "*", while a right one leaves index at 4 for FixedUpdate.
     /// </summary>
-    public void handleDisplay( int tmp)
+    public void handleDisplay( int digit)
     {
-        input[index] = tmp;
+        input[index] = digit;
         display[index].text = input[index].ToString();
            if(index == 3 &&( !conditionsMet()) )
         {

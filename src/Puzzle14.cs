@@ -61,10 +61,10 @@ public class Puzzle14 : MonoBehaviour
     /// <summary>
     /// The sixteenth press appends and then clears, so at most fifteen characters are kept.
     /// </summary>
-    public void buttonPressed(string tmp)
+    public void buttonPressed(string key)
     {
-        display.text += tmp.ToString();
-        input += tmp;
+        display.text += key;
+        input += key;
         if (index == 15)
         {
             display.text = string.Empty;

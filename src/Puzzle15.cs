@@ -33,19 +33,19 @@ public class Puzzle15 : MonoBehaviour
     /// Buttons must be pressed 1, 2, 3 in that order. Each correct press shows its part, and any
     /// wrong press resets the count and hides parts 1 and 2.
     /// </summary>
-    public void onButton(int tmp)
+    public void onButton(int button)
     {
         // index counts presses since the last reset, so press n must be button n.
         index++;
-        if (!part1.active && tmp == 1 && index == 1)
+        if (!part1.active && button == 1 && index == 1)
         {
             part1.active = true;
         }
-        else if (!part2.active && tmp == 2 && index == 2)
+        else if (!part2.active && button == 2 && index == 2)
         {
             part2.active = true;
         }
-        else if (!part3.active && tmp == 3 && index == 3)
+        else if (!part3.active && button == 3 && index == 3)
         {
             part3.active = true;
             // Part 3 is shown before the reward hides the panel.

@@ -83,8 +83,8 @@ public class Puzzle2 : MonoBehaviour{
     /// <summary>
     /// Rounds half up for non-negative input: 12.4 gives 12 and 12.5 gives 13.
     /// </summary>
-    int roundFloat(float tmp) {
-        return (int)tmp+0.5 > tmp ? (int)tmp : (int)tmp + 1;
+    int roundFloat(float value) {
+        return (int)value+0.5 > value ? (int)value : (int)value + 1;
     }
 
     public void closeOpenPuzzle(){

@@ -106,8 +106,8 @@ public class Puzzle3 : MonoBehaviour
     /// At the fourth digit (index 3) a wrong code clears everything. Otherwise the position moves
     /// on.
     /// </summary>
-    public void handleDisplay(int tmp){
-        input[index] = tmp;
+    public void handleDisplay(int digit){
+        input[index] = digit;
         display[index].text = input[index].ToString();   
         if(index == 3 && !conditionsMet())
         {

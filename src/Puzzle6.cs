@@ -63,10 +63,10 @@ public class Puzzle6 : MonoBehaviour{
     /// index counts presses. On the press where index reaches 15, the sixteenth, the character is
     /// added and then everything is cleared.
     /// </summary>
-    public void buttonPressed(string tmp)
+    public void buttonPressed(string key)
     {
-        display.text += tmp.ToString();
-        input += tmp;
+        display.text += key;
+        input += key;
         if(index == 15)
         {
             display.text = string.Empty;

@@ -46,17 +46,17 @@ public class Puzzle8 : MonoBehaviour
         player.nextMessageTrue();
         indicator.gameObject.SetActive(false);
     }
-    public void onKey(int tmp){
+    public void onKey(int key){
         // Keys outside 0 to 6 are ignored, so keys needs seven clips.
-        if(tmp >= 0 && tmp <=6){
-            input[index] = tmp;
+        if(key >= 0 && key <=6){
+            input[index] = key;
             // A correct fifth note solves at once without playing. Otherwise the note plays and
             // the position wraps to 0 after the fifth note.
             if(index == 4 && conditionsMet()){
                 solvedReward();
             }
             else{
-                source.PlayOneShot(keys[tmp]);
+                source.PlayOneShot(keys[key]);
                 for(int i = 0; i<images.Length;i++){
                     // Markers up to the current note turn black, and the rest turn white.
                     if(i <= index){
