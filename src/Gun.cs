@@ -58,7 +58,7 @@ public class Gun : MonoBehaviour
                 bulletCounter.text = (--bullets).ToString();
                 // Only objects tagged "enemy" that also carry a Monster receive the hit.
                 if (hit.collider.gameObject.tag == "enemy"){
-                    var m = hit.collider.gameObject.GetComponent<Monster>();if(m != null){ m.gunShot(); }
+                    var monster = hit.collider.gameObject.GetComponent<Monster>();if(monster != null){ monster.gunShot(); }
                 }
                 // Holes are parented to the hit object so they move with it. Trigger colliders get
                 // no hole.

@@ -12,7 +12,7 @@ public class Puzzle18 : MonoBehaviour
     public GameObject playerUI;
     public float speed;
     public float startingPoint,targetPosition;
-    private Vector3 tmp,start;
+    private Vector3 position,start;
     public bool rightGreen,rightBlue,rightRed;
     public bool solved;
     public bool stopBlue;
@@ -84,10 +84,10 @@ public class Puzzle18 : MonoBehaviour
         
         //cableBlue
         if(!stopBlue){
-            tmp = cableBlue.transform.position;
+            position = cableBlue.transform.position;
             // Moves by speed every frame, so the travel rate depends on frame rate.
-            tmp.x = rightBlue ? tmp.x+speed : tmp.x-speed;
-            cableBlue.transform.position = tmp;
+            position.x = rightBlue ? position.x+speed : position.x-speed;
+            cableBlue.transform.position = position;
             // Direction reverses at 350 and at 150. A cable can pass the bound by up to speed
             // before turning back.
             if(cableBlue.transform.position.x >= 350f)
@@ -101,9 +101,9 @@ public class Puzzle18 : MonoBehaviour
         }
         //cable green
         if(!stopGreen){
-            tmp = cableGreen.transform.position;
-            tmp.x = rightGreen ? tmp.x+speed : tmp.x-speed;
-            cableGreen.transform.position = tmp;
+            position = cableGreen.transform.position;
+            position.x = rightGreen ? position.x+speed : position.x-speed;
+            cableGreen.transform.position = position;
             if(cableGreen.transform.position.x >= 350f)
             {
                 rightGreen = false;
@@ -115,9 +115,9 @@ public class Puzzle18 : MonoBehaviour
         }
         //cableRed
         if(!stopRed){
-            tmp = cableRed.transform.position;
-            tmp.x = rightRed ? tmp.x+speed : tmp.x-speed;
-            cableRed.transform.position = tmp;
+            position = cableRed.transform.position;
+            position.x = rightRed ? position.x+speed : position.x-speed;
+            cableRed.transform.position = position;
             if(cableRed.transform.position.x >= 350f)
             {
                 rightRed = false;

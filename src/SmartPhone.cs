@@ -36,17 +36,17 @@ public class SmartPhone : MonoBehaviour
     /// </summary>
     public void shiftDialog()
     {
-        foreach(GameObject io in textSpace)
+        foreach(GameObject slot in textSpace)
         {
-            if(!io.active)
+            if(!slot.active)
             {
-                io.active = true;
-                io.GetComponentInChildren<Text>().text = dialog[dialogIndex];
+                slot.active = true;
+                slot.GetComponentInChildren<Text>().text = dialog[dialogIndex];
                 // Stops at the last line, which then repeats.
                 dialogIndex = dialog.Length-1>dialogIndex ? dialogIndex+1 : dialogIndex;
                 return;
             }
-            else if(textSpace[3] == io)
+            else if(textSpace[3] == slot)
             {
             }
         }
