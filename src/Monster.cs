@@ -14,7 +14,7 @@ public class Monster : MonoBehaviour
     public Animator animator;
     void Start()
     {
-        monsterHeight = transform.transform.position.y;
+        monsterHeight = transform.position.y;
         rotTmp = transform.rotation;
         
     }

@@ -21,7 +21,6 @@ public class Puzzle10 : MonoBehaviour
     void Start()
     {
         solved = solvedDebug = false;
-        solved = false;
     }
 
     public void onLeft()

@@ -26,7 +26,7 @@ public class Puzzle12 : MonoBehaviour
     {
         index = 0;
         solved = false;
-        puzzleUI.transform.gameObject.SetActive(false);
+        puzzleUI.SetActive(false);
     }
 
     // Update is called once per frame

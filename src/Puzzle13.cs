@@ -36,7 +36,6 @@ public class Puzzle13 : MonoBehaviour
         {
             Debug.Log("Puzzle not found for : " + gameObject.name);
         }
-        solved = false;
         // Needs an active object named PLAYER that carries a Player component.
         player = GameObject.Find("PLAYER").GetComponent<Player>();
     }

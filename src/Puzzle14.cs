@@ -25,7 +25,7 @@ public class Puzzle14 : MonoBehaviour
     {
         index = 0;
         solved = false;
-        puzzleUI.transform.gameObject.SetActive(false);
+        puzzleUI.SetActive(false);
     }
 
     // Update is called once per frame

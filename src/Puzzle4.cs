@@ -25,7 +25,7 @@ public class Puzzle4 : MonoBehaviour{
     void Start()
     {
         solved = false;
-        ui.transform.gameObject.SetActive(false);
+        ui.SetActive(false);
         posBottom = topSticks[0].transform.position;
         // The top position keeps the first stick's x and z and adds 20 to y.
         posTop = new Vector3(topSticks[0].transform.position.x, topSticks[0].transform.position.y+20, topSticks[0].transform.position.z);

@@ -19,7 +19,7 @@ public class Puzzle5 : MonoBehaviour
     void Start()
     {
         solved = false;
-        ui.transform.gameObject.SetActive(false);
+        ui.SetActive(false);
     }
 
     void Update()

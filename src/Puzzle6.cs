@@ -24,7 +24,7 @@ public class Puzzle6 : MonoBehaviour{
     {
         index = 0;
         solved = false;
-        ui.transform.gameObject.SetActive(false);
+        ui.SetActive(false);
     }
 
     void Update()

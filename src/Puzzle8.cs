@@ -26,7 +26,7 @@ public class Puzzle8 : MonoBehaviour
     {
         index = 0;
         solved = false;
-        ui.transform.gameObject.SetActive(false);
+        ui.SetActive(false);
     }
     
     public void onExitPuzzle(){

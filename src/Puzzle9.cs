@@ -19,7 +19,7 @@ public class Puzzle9 : MonoBehaviour
     void Start()
     {
         
-        ui.transform.gameObject.SetActive(false);
+        ui.SetActive(false);
     }
 
     public void onExitPuzzle(){

@@ -28,7 +28,6 @@ public class SmartPhone : MonoBehaviour
     {
         displayMesh.active = false;
         chatUI.active = true;
-        displayMesh.active = false;
     }
     /// <summary>
     /// Fills the first hidden text slot with the next dialog line, but only while some slot is
@@ -45,9 +44,6 @@ public class SmartPhone : MonoBehaviour
                 // Stops at the last line, which then repeats.
                 dialogIndex = dialog.Length-1>dialogIndex ? dialogIndex+1 : dialogIndex;
                 return;
-            }
-            else if(textSpace[3] == slot)
-            {
             }
         }
         // number of Dialogs cannot exceed dialog list size
