@@ -18,8 +18,7 @@ public class Player : MonoBehaviour
     public int smsIndex;
     public Joystick Joystick;
     public TouchField TouchField;
-    private Vector3 tmpRotation, tmpMovement, forward, left;
-    private RaycastHit hit;
+    private Vector3 tmpRotation, forward, left;
     private CharacterController controller;
     public Transform cam, tmp;
     public GameObject puzzleUI,playerUI,endGameUI,joystick1,joystick2;

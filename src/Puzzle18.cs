@@ -12,7 +12,7 @@ public class Puzzle18 : MonoBehaviour
     public GameObject playerUI;
     public float speed;
     public float startingPoint,targetPosition;
-    private Vector3 position,start;
+    private Vector3 position;
     public bool rightGreen,rightBlue,rightRed;
     public bool solved;
     public bool stopBlue;
