@@ -45,6 +45,9 @@ public class SmartPhone : MonoBehaviour
                 dialogIndex = dialog.Length-1>dialogIndex ? dialogIndex+1 : dialogIndex;
                 return;
             }
+            else if(textSpace[3] == slot)
+            {
+            }
         }
         // number of Dialogs cannot exceed dialog list size
     }
